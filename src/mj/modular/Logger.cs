@@ -1,0 +1,34 @@
+using System;
+using UnityEngine;
+
+namespace mj.modular
+{
+    public class Logger
+    {
+        public static void Log(object logInfo)
+        {
+        }
+
+        public static void LogWarning(object logInfo)
+        {
+        }
+
+        public static void LogError(object logInfo)
+        {
+             // Throws on null logInfo; Log and LogWarning discard everything, so only errors and
+             // exceptions reach the console.
+             Debug.LogError(logInfo.ToString());
+        }
+
+        public static void LogException(Exception exp)
+        {
+            Debug.LogException(exp);
+        }
+
+        public static void LogToFile(string logTxt, string fileName)
+        {
+            // The doubled slash still yields a usable path on the platforms Unity targets.
+            FileHelper.AppendText(UnityEngine.Application.persistentDataPath + "//" + fileName, logTxt);
+        }
+    }
+}
