@@ -12,6 +12,11 @@ namespace UnityEngine
             Console.Out.WriteLine(message);
         }
 
+        public static void LogWarning(object message)
+        {
+            Console.Out.WriteLine(message);
+        }
+
         public static void LogError(object message)
         {
             Console.Error.WriteLine(message);

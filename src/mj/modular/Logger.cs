@@ -7,16 +7,17 @@ namespace mj.modular
     {
         public static void Log(object logInfo)
         {
+            Debug.Log(logInfo);
         }
 
         public static void LogWarning(object logInfo)
         {
+            Debug.LogWarning(logInfo);
         }
 
         public static void LogError(object logInfo)
         {
-             // Throws on null logInfo; Log and LogWarning discard everything, so only errors and
-             // exceptions reach the console.
+             // Throws on null logInfo.
              Debug.LogError(logInfo.ToString());
         }
 
