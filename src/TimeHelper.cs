@@ -26,9 +26,7 @@ public class TimeHelper
 
 	public static string GetScreenShotFileName()
 	{
-		// "hh" is 12-hour time, so morning and evening shots at the same clock time get the same
-		// name.
-		return string.Format("{0}.png", DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss"));
+		return string.Format("{0}.png", DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss"));
 	}
 
     public static int GetCurTicks()
