@@ -16,13 +16,12 @@ public class FileHelper
             
         }
 
-        // Path.GetDirectoryName returns the platform separator, so on Windows the split on '/'
-        // finds nothing and the whole directory path comes back. Example: "a/b/c.png" gives "b"
-        // where the separator is '/'.
+        // Path.GetDirectoryName returns the platform separator, so both it and '/' split the path.
+        // Example: "a/b/c.png" gives "b".
         string dirPath = Path.GetDirectoryName(assetPath);
 
         //拆分
-        string[] dirArry = dirPath.Split('/');
+        string[] dirArry = dirPath.Split('/', Path.DirectorySeparatorChar);
 
         if (dirArry.Length < 1)
         {
@@ -216,10 +215,9 @@ public class FileHelper
     {
         if (string.IsNullOrEmpty(srcPath) || string.IsNullOrEmpty(dstPath)) return false;
 
-        // Both streams stay open if a read or write throws; the destination is truncated on open,
-        // so a failed copy can leave a partial file.
-        FileStream fs = new FileStream(srcPath, FileMode.Open, FileAccess.Read);
-        FileStream writer = new FileStream(dstPath, FileMode.Create, FileAccess.Write);
+        // The destination is truncated on open, so a failed copy can leave a partial file.
+        using FileStream fs = new FileStream(srcPath, FileMode.Open, FileAccess.Read);
+        using FileStream writer = new FileStream(dstPath, FileMode.Create, FileAccess.Write);
 
         byte[] buffer = new byte[2048];
         // The first read happens before the loop so an empty source skips the write, and the

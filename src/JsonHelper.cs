@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using mj.modular;
 using System.Collections.Generic;
+using System.Globalization;
 
 public static class JsonHelper
 {
@@ -57,7 +58,7 @@ public static class JsonHelper
 
     public static float GetJsonFloat(object floatObj)
     {
-        return (float)Convert.ToDouble(floatObj);
+        return (float)Convert.ToDouble(floatObj, CultureInfo.InvariantCulture);
     }
 
     public static bool GetJsonBoolean(object boolObj)

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using mj.modular;
 using System.Security.Cryptography;
@@ -40,9 +41,7 @@ public class StringHelper
     /// <returns></returns>
     public static string GetStringFromVec3(Vector3 vec)
     {
-        // Uses current-culture formatting, so a culture with a decimal comma writes separators
-        // that GetVector3FromStr then splits wrongly.
-        return String.Format("{0},{1},{2}", vec.x, vec.y, vec.z);
+        return String.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", vec.x, vec.y, vec.z);
     }
 
     /// <summary>
@@ -185,13 +184,12 @@ public class StringHelper
             return -1;
         }
 
-        // Reverses the caller's array in place on big-endian hosts, and only the first four bytes
-        // are read; fewer than four throw.
+        // Only the first four bytes are read; fewer than four throw.
         if (!BitConverter.IsLittleEndian)
         {
-            ArrayList array = new ArrayList(data);
+            ArrayList array = new ArrayList(data).GetRange(0, 4);
             array.Reverse();
-            array.CopyTo(data);
+            data = (byte[])array.ToArray(typeof(byte));
         }
 
         return BitConverter.ToInt32(data, 0);
@@ -250,8 +248,7 @@ public class StringHelper
         {
             return false;
         }
-        // Unanchored, so any string containing a matching substring passes.
-        return Regex.IsMatch(email, "([a-zA-Z0-9_\\.\\-])+\\@(([a-zA-Z0-9\\-])+\\.)+([a-zA-Z0-9]{2,5})+");
+        return Regex.IsMatch(email, "^([a-zA-Z0-9_\\.\\-])+\\@(([a-zA-Z0-9\\-])+\\.)+([a-zA-Z0-9]{2,5})+$");
     }
 
     /// <summary>
@@ -467,8 +464,6 @@ public class StringHelper
         CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(), CryptoStreamMode.Write);
         cs.Write(inputByteArray, 0, inputByteArray.Length);
         cs.FlushFinalBlock();
-        // Decodes with Encoding.Default although encryption used UTF-8, so non-ASCII text may not
-        // round-trip.
-        return System.Text.Encoding.Default.GetString(ms.ToArray());
+        return System.Text.Encoding.UTF8.GetString(ms.ToArray());
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +13,18 @@ public class StringHelperTests
         Assert.Equal(new Vector3(1.5f, 2f, -3f), StringHelper.GetVector3FromStr(text));
         Assert.Equal(new Vector3(1f, 2f, 3f), StringHelper.GetVector3FromStrArr(new[] { "1", "2", "3" }));
         Assert.Equal(new Vector2(4f, 5.5f), StringHelper.GetVector2FromStr("4,5.5"));
+
+        CultureInfo before = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal(text, StringHelper.GetStringFromVec3(new Vector3(1.5f, 2f, -3f)));
+            Assert.Equal(new Vector3(1.5f, 2f, -3f), StringHelper.GetVector3FromStr(text));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = before;
+        }
     }
 
     [Fact]
