@@ -15,13 +15,13 @@ public class TimeHelper
         }
         // Works in hundredths, so the last field is centiseconds: 125.678 becomes 12568, shown as
         // 00:02:05.68.
-        int milliSeconds = Convert.ToInt32(value * 100);
-        int millisecond = milliSeconds % 100;
-        int seconds = milliSeconds / 100;
+        int centiseconds = Convert.ToInt32(value * 100);
+        int centisecond = centiseconds % 100;
+        int seconds = centiseconds / 100;
         int hour = seconds / 3600;
         int minute = (seconds % 3600) / 60;
         int second = (seconds % 3600) % 60;
-        return string.Format("{0:D2}:{1:D2}:{2:D2}.{3:D2}", hour, minute, second, millisecond);
+        return string.Format("{0:D2}:{1:D2}:{2:D2}.{3:D2}", hour, minute, second, centisecond);
     }
 
 	public static string GetScreenShotFileName()
