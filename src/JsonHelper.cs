@@ -155,6 +155,6 @@ public static class JsonHelper
     {
         // AwayFromZero makes 2.345 round to 2.35 rather than banker's 2.34, though float
         // imprecision in the input can still shift the result.
-        return (float)Math.Round((double)val, 2,  MidpointRounding.AwayFromZero);
+        return (float)Math.Round(val, 2,  MidpointRounding.AwayFromZero);
     }
 }

@@ -166,9 +166,7 @@ public class StringHelper
         if (string.IsNullOrEmpty(temp))
             return null;
 
-        string tempA = temp.Replace(",", "\n");
-
-        return tempA;
+        return temp.Replace(",", "\n");
     }
 
     /// <summary>
@@ -203,8 +201,7 @@ public class StringHelper
     public static byte[] IntToBytes(int size)
     {
         // Byte order follows the host, unlike BytesToInt, which assumes little-endian input.
-        byte[] data = BitConverter.GetBytes(size);
-        return data;
+        return BitConverter.GetBytes(size);
     }
 
     /// <summary>
@@ -455,8 +452,7 @@ public class StringHelper
         byte[] inputByteArray = new byte[pToDecrypt.Length / 2];
         for (int x = 0; x < pToDecrypt.Length / 2; x++)
         {
-            int i = (Convert.ToInt32(pToDecrypt.Substring(x * 2, 2), 16));
-            inputByteArray[x] = (byte)i;
+            inputByteArray[x] = (byte)Convert.ToInt32(pToDecrypt.Substring(x * 2, 2), 16);
         }
         des.Key = System.Text.Encoding.ASCII.GetBytes(sKey);
         des.IV = System.Text.Encoding.ASCII.GetBytes(sKey);

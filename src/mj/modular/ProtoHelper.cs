@@ -32,9 +32,7 @@ namespace mj.modular
         {
             byte[] objBytes = Serialize<T>(obj);
 
-            T newObj = Deserialize<T>(objBytes);
-
-            return newObj;
+            return Deserialize<T>(objBytes);
         }
     }
 }
