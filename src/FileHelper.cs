@@ -222,14 +222,14 @@ public class FileHelper
         byte[] buffer = new byte[2048];
         // The first read happens before the loop so an empty source skips the write, and the
         // do-while still exits on zero.
-        int bytesToRead = fs.Read(buffer, 0, 2048);
+        int bytesToRead = fs.Read(buffer, 0, buffer.Length);
         do
         {
             if (bytesToRead > 0)
             {
                 writer.Write(buffer, 0, bytesToRead);
             }
-            bytesToRead = fs.Read(buffer, 0, 2048);
+            bytesToRead = fs.Read(buffer, 0, buffer.Length);
         }
         while (bytesToRead > 0);
 
